@@ -11,14 +11,14 @@ namespace KeybindExample
         private IKeyboardMouseEvents globalHook;
 
         private readonly Guna2GradientButton button1;
-        private readonly Guna2Button keyTextBo;
+        private readonly Guna2Button keyTextBox;
 
-        public KeybindToggle(Guna2Button keyTextBo, Guna2GradientButton button1)
+        public KeybindToggle(Guna2Button keyTextBox, Guna2GradientButton button1)
         {
-            this.keyTextBo = keyTextBo;
+            this.keyTextBox = keyTextBox;
             this.button1 = button1;
 
-            keyTextBo.KeyDown += AssignKey;
+            keyTextBox.KeyDown += AssignKey;
             InitializeGlobalHook();
         }
 
@@ -33,7 +33,7 @@ namespace KeybindExample
         {
             // KeyCode drops modifier flags, so Ctrl+A is stored and shown as A.
             assignedKey = e.KeyCode;
-            keyTextBo.Text = assignedKey.ToString();
+            keyTextBox.Text = assignedKey.ToString();
             // Stops the pressed key from also arriving as a character on the button.
             e.SuppressKeyPress = true;
         }
@@ -59,7 +59,7 @@ namespace KeybindExample
         {
             // toggleState is kept, so a newly bound key continues the earlier phase.
             assignedKey = Keys.None;
-            keyTextBo.Text = "None";
+            keyTextBox.Text = "None";
         }
 
         public void Dispose()
